@@ -39,3 +39,26 @@ public enum SpecialState : byte
     eFullUI = 0x10,    // FULL UI
     eCombat = 0x20,    // COMBAT
 }
+
+public enum ITEM_TYPE
+{
+    WEAR = 0,
+    NANO,
+    BANK,
+}
+
+public enum SLOTTYPE
+{
+    INVENTORY = 0,
+    NANO,
+    QUEST,
+    BANK,
+}
+
+/// <summary>
+/// Packet types the client sends to the front-end server; 0 is left unused.
+/// </summary>
+public enum FECL2P
+{
+    FE_CL2FE_REQ_PC_TIME_TO_GO_WARP = 1,
+}

@@ -143,7 +143,8 @@ public class OCNanoSlot {
  protected int iNextPos = 0;
 
  protected OCSlotEntity[ , ] m_Slot = new OCSlotEntity[1,50];
- protected sNano[ , ] m_Nano = new sNano[1,50];
+ // One column more than m_Slot, for the preview stored at iColum+1.
+ protected sNano[ , ] m_Nano = new sNano[1,51];
 
 
 	public OCSlotEntity     GetEntity(int iRow, int iColum) { return m_Slot[iRow,iColum];	}
@@ -179,7 +180,7 @@ public class OCNanoSlot {
 		m_Slot[iRow,iColum] = new OCSlotEntity();
 		m_Slot[iRow,iColum].SlotType = (int)SLOTTYPE.NANO;
 		// Preview data is stored one column to the right of the slot, matching the i+1 offset in
-		// SetEntityArray; with iColum 49 this index is 50 and throws on a 50-wide row.
+		// SetEntityArray.
 		m_Nano[iRow,iColum+1] = nanoBase;		// 나노 미리보기 때문에 넣어준다
 		m_Slot[iRow, iColum].SetSlotPos(iRow, iColum);
 		return m_Slot[iRow,iColum].SetItemBase(itembase, iCondition);
