@@ -37,6 +37,7 @@ public class OCInventorySlot {
 		//; 미장착 장착뽀옵창일때는 객체 파괴
 		if( itemBase.iType == (int)ITEM_TYPE.WEAR && itemBase.iOpt == 0) {
 			m_Slot[iRow,iColum] = null;
+			return 1;
 		}
 		if(itemBase.iID == 0) {
 			m_Slot[iRow,iColum] = null;
@@ -56,9 +57,9 @@ public class OCInventorySlot {
 	public int SetEntityArray(int iRow, int iSize, sItemBase[] aInven) {
 
 		for(int i=0; i<iSize;i++) {
-			// A positive result from SetEntity, from an iID of 0 or from SetItemBase, leaves the
-			// slot null. Slots at index iSize and above are not touched and keep their old
-			// contents.
+			// A positive result from SetEntity, from an unworn WEAR item, an iID of 0 or from
+			// SetItemBase, leaves the slot null. Slots at index iSize and above are not touched
+			// and keep their old contents.
 			if(SetEntity(iRow, i, aInven[i] ) > 0) {
 				m_Slot[iRow,i] = null;
 			}

@@ -28,6 +28,9 @@ public class SlotTests
             Assert.Equal(3, pRow.GetSearchItemNext(0, 101, 1));
             Assert.Equal(-1, pRow.GetSearchItemNext(0, 101, 1));
             Assert.Equal(-1, pRow.GetSearchItem(0, 101, 2));
+
+            Assert.Equal(1, pRow.SetEntity(0, 0, Item(7, (int)ITEM_TYPE.WEAR, 0)));
+            Assert.Null(pRow.GetEntity(0, 0));
         }
 
         [Fact]
