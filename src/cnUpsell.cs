@@ -30,9 +30,8 @@ partial class cnUpsell : MonoBehaviour
 
         void Awake()
         {
-            // The table holds one slot, matching FuncType.Init; FuncType.Max is not counted in its
-            // size.
-            arrayCallFunc = new cnUpsell.ManagerFunc[1];
+            // One slot for each function before FuncType.Max.
+            arrayCallFunc = new cnUpsell.ManagerFunc[(int)cnUpsell.FuncType.Max];
             arrayCallFunc[(int)cnUpsell.FuncType.Init] = ReceiveInit;
         }
 
