@@ -53,8 +53,7 @@ partial class cnUpsell : MonoBehaviour
             if (cspacket == null)
                 return;
 
-            uint iPacket = 0;
-            iPacket = cspacket.GetPacketType();
+            uint iPacket = cspacket.GetPacketType();
         }
 
         void ReceiveInit(cnEvent myevent)
@@ -159,9 +158,7 @@ partial class cnUpsell : MonoBehaviour
 
         void OnPayPage()
         {
-            cnEvent errevent = null;
-
-            errevent = new cnEvent(3, 1);
+            cnEvent errevent = new cnEvent(3, 1);
             cnEvent.SendEvent(errevent);
 
             errevent = new cnEvent(5, 7);
